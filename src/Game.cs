@@ -64,7 +64,7 @@ public class Game:MScene {
 		getButton("PauseBtn").collider2D.enabled=false;
 		if(complete){
 			MApplication.instance.profile.setStars(MApplication.instance.currentLevel, stars);
-			MApplication.instance.profile.maxLevels++;
+			MApplication.instance.profile.levels++;
 		}
 	}
 	

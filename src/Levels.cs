@@ -30,6 +30,7 @@ public class Levels:MScene {
 			Application.LoadLevel("Game");
 		};
 
+		showBtns();
 		distribToLayer();
 	}
 
