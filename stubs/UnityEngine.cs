@@ -172,6 +172,7 @@ public static class Player {
 	public static void Run(string first) {
 		Screen.width=800; Screen.height=600; Time.timeScale=1; quit=false;
 		next=first;
+		load();
 		frame();
 		for (string line; !quit && (line=Console.ReadLine())!=null; frame()) {
 			var w=line.Split(' ');
