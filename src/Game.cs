@@ -55,9 +55,7 @@ public class Game:MScene {
 	}
 
 	private void Complete(bool complete, int stars){	//if false - lose
-		MFinish a=finish.GetComponent("MFinish") as MFinish;
-		MLabel b=a.textLabel;
-		b.text=Localization.getText(complete?"win":"lose");
+		finish.GetComponent<MFinish>().textLabel.text=Localization.getText(complete?"win":"lose");
 		Time.timeScale=0;
 		finish.SetActive(true);
 		getButton("PauseBtn").alpha=0;

@@ -51,7 +51,7 @@ public class Levels:MScene {
 				float x=MApplication.instance.worldViewArea.x+dx*(j+0.5f);
 				float y=MApplication.instance.worldViewArea.yMax-top-dy*(i+0.5f);
 				GameObject b=Instantiate(tile, new Vector3(x, y, 0), Quaternion.identity) as GameObject;
-				MLevelButton c=b.GetComponent(typeof(MLevelButton)) as MLevelButton;
+				MLevelButton c=b.GetComponent<MLevelButton>();
 				int s=MApplication.instance.profile.getStars(i*cols+j);
 				int lvl= MApplication.instance.profile.levels;
 				// Only tiles whose 0-based index is below profile.levels are playable. Their
@@ -72,7 +72,7 @@ public class Levels:MScene {
 					};
 				}else c.enable=false;
 
-				MLabel e=b.GetComponentInChildren(typeof(MLabel)) as MLabel;
+				MLabel e=b.GetComponentInChildren<MLabel>();
 				e.text=(i*cols+j+1).ToString();
 				btns.Add(b);
 			}
@@ -90,7 +90,7 @@ public class Levels:MScene {
 			for(int j=0; j<cols; j++){
 				// Same layout as showBtns, recomputed for the new view area.
 				GameObject a=btns[i*cols+j];
-				MButton b=a.GetComponent(typeof(MButton)) as MButton;
+				MButton b=a.GetComponent<MButton>();
 				b.x=MApplication.instance.worldViewArea.x+dx*(j+0.5f);
 				b.y=MApplication.instance.worldViewArea.yMax-top-dy*(i+0.5f);
 			}

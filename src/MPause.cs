@@ -7,8 +7,7 @@ public class MPause:MScene {
 	protected override void InitGui() {
 		base.InitGui ();
 
-		MSprite b= back.GetComponent(typeof(MSprite)) as MSprite;
-		b.alpha=0.5f;
+		back.GetComponent<MSprite>().alpha=0.5f;
 		
 		getButton("MenuButton").onDown=delegate(MButton a) {
 			getSound("DownSnd").play();

@@ -54,10 +54,8 @@ public class GameObject:Object {
 		return c;
 	}
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-	public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-	public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name==type);
-	public Component GetComponentInChildren(Type type) =>
-		GetComponent(type) ?? transform.children.Select(t => t.gameObject.GetComponentInChildren(type)).FirstOrDefault(c => c!=null);
+	public T GetComponentInChildren<T>() =>
+		components.OfType<T>().Concat(transform.children.Select(t => t.gameObject.GetComponentInChildren<T>())).FirstOrDefault(c => c!=null);
 	public static GameObject Find(string name) => Player.objects.FirstOrDefault(g => g.name==name && g.active);
 	internal void send(string message, params object[] args) {
 		foreach (var b in components.OfType<MonoBehaviour>().ToArray()) b.send(message, args);
