@@ -13,7 +13,7 @@ public class Game:MScene {
 	/// Stays true until the win. After that, the pause button and the back key go to the level
 	/// screen instead of pausing.
 	/// </summary>
-	private bool flag=true;
+	private bool playing=true;
 
 	protected override void InitGui() {
 		pause.SetActive(false);
@@ -26,7 +26,7 @@ public class Game:MScene {
 		
 		getButton("PauseBtn").onClick=delegate(MButton a) {
 			getSound("UpSnd").play();
-			if(flag)setOnPause();else Application.LoadLevel("Levels");
+			if(playing)setOnPause();else Application.LoadLevel("Levels");
 		};
 
 		// Level 1 keeps the boy and level 2 keeps the girl. The other patient and its tab are
@@ -68,17 +68,17 @@ public class Game:MScene {
 	
 	void Update() {
 		if (i == 11 && MApplication.instance.currentLevel == 1) {
-			// Clearing flag makes the win sound and banner fire only once.
-			if(flag==true){
+			// Setting playing to false makes the win sound and banner fire only once.
+			if(playing){
 				GameObject.Find("Win").GetComponent<MSound>().play();
 				GetComponent<FullScreenBanner>().Show();
-				flag=false;
+				playing=false;
 			}
 		} else if (i == 3 && MApplication.instance.currentLevel == 2) {
-			if(flag==true){
+			if(playing){
 				GameObject.Find("Win").GetComponent<MSound>().play();
 				GetComponent<FullScreenBanner>().Show();
-				flag=false;
+				playing=false;
 			}
 		}
 		OnUpdate ();
@@ -87,7 +87,7 @@ public class Game:MScene {
 	}
 
 	protected override void OnBackClick () {
-		if (flag) {
+		if (playing) {
 			// Escape toggles pause. When the pause screen is shown, it resumes the same way
 			// MPause's Resume button does.
 			if (pause.active) {
